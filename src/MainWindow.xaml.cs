@@ -21,9 +21,9 @@ namespace Flipbook
 
         public MainWindow()
         {
-            ZoomOutCommand = new CommandBase(arg => ZoomOut(arg as ManipulationDeltaEventArgs), arg => CanZoomOut(arg as ManipulationDeltaEventArgs));
-            ResetRotationCommand = new CommandBase(arg => ResetRotation());
-            DisplayCanvasSubsetCommand = new CommandBase(arg => DisplayCanvasSubset(arg as GestureCommandParameter));
+            ZoomOutCommand = new DispatchCommand(arg => ZoomOut(arg as ManipulationDeltaEventArgs), arg => CanZoomOut(arg as ManipulationDeltaEventArgs));
+            ResetRotationCommand = new DispatchCommand(arg => ResetRotation());
+            DisplayCanvasSubsetCommand = new DispatchCommand(arg => DisplayCanvasSubset(arg as GestureCommandParameter));
             _applicationViewModel = new ApplicationViewModel();
             _radialViewControl = new RadialViewControl();
             // The same radial view instance is reused; closing only detaches it from MainGrid.

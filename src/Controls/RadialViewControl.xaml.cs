@@ -14,7 +14,7 @@ namespace Flipbook.Controls
 
         public RadialViewControl()
         {
-            CloseCommand = new CommandBase(arg =>
+            CloseCommand = new DispatchCommand(arg =>
             {
                 // With no subscribers, the command does nothing.
                 if (Close != null)
