@@ -27,7 +27,7 @@ namespace Flipbook
             _applicationViewModel = new ApplicationViewModel();
             _radialViewControl = new RadialViewControl();
             // The same radial view instance is reused; closing only detaches it from MainGrid.
-            _radialViewControl.Close += (a, b) => MainGrid.Children.Remove(_radialViewControl);
+            _radialViewControl.Close += (sender, e) => MainGrid.Children.Remove(_radialViewControl);
             // The commands are assigned before the XAML loads, so its bindings find them already
             // set.
             InitializeComponent();            
