@@ -19,7 +19,7 @@ namespace Flipbook.Controls
                 // With no subscribers, the command does nothing.
                 if (Close != null)
                 {
-                    Close(this, System.EventArgs.Empty);
+                    Close(this, EventArgs.Empty);
                 }
             }, 
             arg =>
